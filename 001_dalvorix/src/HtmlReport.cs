@@ -1,0 +1,9 @@
+namespace dalvorix
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class HtmlReport
+    {
+    }
+}
