@@ -83,5 +83,21 @@ namespace dalvorix
 
         public static int EditingMetaTable = 0;
 
+        // Meta table ids of the tables the forms edit (metatable rows in the shipped SQL).
+        public enum MetaTableNames
+        {
+            TranLinks = 25, ShStock = 21, ShServices = 19, ShAssembly = 20, TranGroup = 41, TranLines = 42
+        }
+        // Line types are dimension rows (group 4).
+        public enum LineTypes
+        {
+            LineItem = 64
+        }
+        // Report numbers in shmreports.dat.
+        public enum ReportNames
+        {
+            Quotation = 13
+        }
+
     }
 }

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
-using Tabler;
 namespace dalvorix
 {
     class ReportSection

@@ -109,7 +109,7 @@ namespace dalvorix
             // a valid SQL string literal.
             s.Append(FieldName.Replace("'", "''"));
             s.Append("'");
-            DataTable t = Tabler.AppGlobals.Connection.OpenTable(s);
+            DataTable t = AppGlobals.Connection.OpenTable(s);
             if (t.Rows.Count > 0)
             {
                 Default = Convert.ToString(t.Rows[0]["meta_def_value"]);

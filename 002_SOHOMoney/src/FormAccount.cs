@@ -919,7 +919,7 @@ namespace SOHOMoney
 			// Take the tax rate from the latest profile for appends and initialsie the records
             // Latest profile has idetifier 1
 			//
-			if (metaTable.EditState == StaticUtils.eEditStates.kuiAppended)
+			if (metaTable.EditState == StaticUtils.eEditStates.esNew)
             {
                 // Profile record 1 is treated as the latest profile; selecting it must come before
                 // reading profile_salestaxrate, or the new account takes the rate of whatever
@@ -953,7 +953,7 @@ namespace SOHOMoney
             AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaAccount).doUpdate();
             // Marks the record as saved so later code does not treat it as still being edited or
             // appended.
-            AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaAccount).EditState = StaticUtils.eEditStates.kuiCoherent;
+            AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaAccount).EditState = StaticUtils.eEditStates.esNone;
             // AppendFlag marks a record added in this session; the take-on balance is added once,
             // and the flag is cleared below so a second close does not add it again.
             if (metaTable.AppendFlag)

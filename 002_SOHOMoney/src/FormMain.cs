@@ -972,7 +972,7 @@ namespace SOHOMoney
             }
             AppGlobals.LocalConfig.updateLocalDB();
 
-            AppGlobals.MetaTables.Table(familyCode.ftBool).editRecord(1, true);
+            AppGlobals.MetaTables.Table(16).editRecord(1, true);
 
             string RegFlag = "";
             StaticUtils.checkReg(ref AppGlobals.RegisteredTo, ref AppGlobals.RegToEmail, ref RegFlag);
@@ -982,7 +982,7 @@ namespace SOHOMoney
             showSplash();
             StaticUtils.sendUsage();
             // Any login result other than proceed ends the application.
-            isRegistered = FormLogin.doLogin(this) == FormLogin.eLoginResult.proceed;
+            isRegistered = FormLogin.doLogin(this) == FormLogin.eLoginResult.lrSuccess;
             if (!isRegistered)
             {
                 Close();
@@ -1302,7 +1302,7 @@ namespace SOHOMoney
         {
             // Stock and consumables need a fresh login each time they are opened. A failed login
             // leaves the current view unchanged.
-            if (FormLogin.doLogin(this) == FormLogin.eLoginResult.proceed)
+            if (FormLogin.doLogin(this) == FormLogin.eLoginResult.lrSuccess)
             {
                 closeMDIChildren();
                 operationTools.Setup(operationActionFunction.viewComponent, this, operationToolStrip);
@@ -1431,7 +1431,7 @@ namespace SOHOMoney
                 {
                     // Period closure asks for credentials again, and a failed login shuts down the
                     // whole application rather than just cancelling.
-                    bool loggedIn = FormLogin.doLogin(this) == FormLogin.eLoginResult.proceed;
+                    bool loggedIn = FormLogin.doLogin(this) == FormLogin.eLoginResult.lrSuccess;
                     if (!loggedIn)
                     {
                         Close();
@@ -1671,7 +1671,7 @@ namespace SOHOMoney
             }
 
             // Viewing users needs a fresh login. Cancelling keeps the current view.
-            if (FormLogin.doLogin(this) == FormLogin.eLoginResult.proceed)
+            if (FormLogin.doLogin(this) == FormLogin.eLoginResult.lrSuccess)
             {
                 closeMDIChildren();
                 operationTools.Setup(operationActionFunction.viewUser, this, operationToolStrip);

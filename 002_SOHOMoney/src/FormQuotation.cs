@@ -61,7 +61,7 @@ namespace SOHOMoney
             metaTable.doUpdate();
             // Reset to Nothing after saving so the shared table is not left in edit state for the
             // next form.
-            metaTable.EditState = StaticUtils.eEditStates.Nothing;
+            metaTable.EditState = StaticUtils.eEditStates.esNone;
         }
 
         private void btnAddDoc_Click(object sender, EventArgs e)

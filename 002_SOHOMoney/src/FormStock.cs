@@ -58,7 +58,7 @@ namespace SOHOMoney
             metaTable.doUpdate();
             // Returns the shared table to browse mode, so the next form that opens it does not see
             // it as new or in editing.
-            metaTable.EditState = StaticUtils.eEditStates.esBrowse;
+            metaTable.EditState = StaticUtils.eEditStates.esNone;
    
         }
 
@@ -85,7 +85,7 @@ namespace SOHOMoney
             bool doIt;
 
             FormLogin.eLoginResult flag = FormLogin.doLogin(this);
-            if (flag != FormLogin.eLoginResult.lrOK)
+            if (flag != FormLogin.eLoginResult.lrSuccess)
                 MessageBox.Show("Access denied", "Denied", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             else
             {

@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Forms;
+using dalvorix;
 using SoHoMoneyReports;
 
 namespace SOHOMoney
@@ -8,7 +11,55 @@ namespace SOHOMoney
     /// </summary>
     public class ReportWrapperClass
     {
-       
+        /// <summary>
+        /// Report numbers in shmreports.dat.
+        /// </summary>
+        public class eReport
+        {
+            public const int statement = 1;
+            public const int ageAnalysis = 2;
+            public const int netWorth = 3;
+            public const int ActualIncomeAndExpenditure = 4;
+            public const int IncomeByType = 5;
+            public const int ExpenditureByCategory = 6;
+            public const int Budget = 7;
+            public const int ActualVsPlannedIncomeExpenditure = 8;
+            public const int stockLevel = 9;
+            public const int productSalesReport = 10;
+            public const int salesByProductType = 11;
+        }
+
+// Preview a report of values worked out at a date
+        public static void previewReport(int rptNum, string sCaption, DateTime date)
+        {
+            previewReport(rptNum, "", 0, sCaption + " at " + date.ToShortDateString(), false);
+        }
+
+// Preview a report via lookup, not modal
+        public static void previewReport(int rptNum, string fldName, int fldVal, string sCaption)
+        {
+            previewReport(rptNum, fldName, fldVal, sCaption, false);
+        }
+
+        /// <summary>
+        /// The statement of one account; an account id below 0 (a cancelled lookup) shows nothing.
+        /// </summary>
+        public static void printStatement(Form form, int accountId)
+        {
+            if (accountId < 0)
+                return;
+            string name = AppGlobals.Connection.getFieldValue("entity", "entity_id", accountId, "entity_fullname");
+            previewReport(eReport.statement, "account_id", accountId, "Statement: " + name, true);
+        }
+
+        /// <summary>
+        /// Stores in every account its balance today and the parts of it that are 30, 60 and 90
+        /// days old or older, for the age analysis.
+        /// </summary>
+        public static void calculateAllBalances()
+        {
+            throw new NotImplementedException();
+        }
 
 
 // Print a report file to the default printer

@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using dalvorix;
+
+namespace SOHOMoney
+{
+    /// <summary>
+    /// The money and stock movements that the forms start: take-on balances, line totals,
+    /// invoices made from quotations, stock movements and asset and liability values.
+    /// </summary>
+    public class TransactionObject
+    {
+        // Transaction types and stock movement types: dimension rows of groups 2 and 4.
+        private const int kTakeonBalance = 61;
+        private const int kInvoice = 58;
+        private const int kInvoiced = 78;
+        private const int kStockTakeon = 65;
+        private const int kStockWriteOff = 66;
+        private const int kStockReturnToSupplier = 67;
+        private const int kStockReturnFromCustomer = 68;
+
+        private MetaTable groupTable = AppGlobals.MetaTables.Table((int)AppGlobals.MetaTableNames.TranGroup);
+
+        /// <summary>
+        /// Asks for the opening balance of a new account and records it as a take-on transaction
+        /// into that account.
+        /// </summary>
+        public bool appendInitial(string descr, int accountId)
+        {
+            groupTable.DimensionID = kTakeonBalance;
+            groupTable.appendRecord();
+            groupTable.Fields("tran_group_descr").AsString = descr;
+            groupTable.Fields("to_account_id").AsInteger = accountId;
+            bool ok = FormAmount.showAmount(groupTable.getEditCaption(), null, groupTable);
+            if (ok)
+                groupTable.doUpdate();
+            groupTable.EditState = StaticUtils.eEditStates.esNone;
+            return ok;
+        }
+
+        private DataTable getLines(int groupId)
+        {
+            return AppGlobals.Connection.OpenTable(StaticUtils.getParentSQL("tran_line", groupId, "tran_group"));
+        }
+
+        /// <summary>
+        /// The amount and tax of all the lines of a transaction.
+        /// </summary>
+        public double calcLinesTotal(int groupId)
+        {
+            double total = 0;
+            foreach (DataRow row in getLines(groupId).Rows)
+                total += Convert.ToDouble(row["tran_line_amount"]) + Convert.ToDouble(row["tran_line_tax"]);
+            return total;
+        }
+
+        /// <summary>
+        /// Copies the quotation and its lines as a new invoice and marks the quotation invoiced;
+        /// returns the invoice's id.
+        /// </summary>
+        public int copyQuotationToInvoice(int groupId)
+        {
+            AbstractConnection conn = AppGlobals.Connection;
+            int invoice = conn.copyRecord("tran_group", groupId, "dimension_id", kInvoice);
+            if (invoice < 0)
+                return -1;
+            foreach (DataRow row in getLines(groupId).Rows)
+                conn.copyRecord("tran_line", Convert.ToInt32(row["tran_line_id"]), "tran_group_id", invoice);
+            conn.updateTable("tran_group", groupId, "status_id", Convert.ToString(kInvoiced));
+            return invoice;
+        }
+
+        /// <summary>
+        /// Records a movement of a stock item, with its quantity and rate asked in
+        /// FormDescrQtyRateAmount; a cancelled entry is removed again.
+        /// </summary>
+        private bool addStockMovement(int itemId, Form form, int type, string descr)
+        {
+            MetaTable mt = AppGlobals.MetaTables.Table(30);
+            mt.ParentID = itemId;
+            int id = mt.appendRecord();
+            mt.Fields("comp_serv_id").AsInteger = itemId;
+            mt.Fields("line_type_id").AsInteger = type;
+            mt.Fields("tran_line_descr").AsString = descr;
+            mt.Fields("tran_line_rate").AsString = AppGlobals.Connection.getFieldValue("comp_serv", "comp_serv_id", itemId, "comp_serv_cost");
+            mt.doUpdate();
+            mt.editRecord(id, true);
+            AppGlobals.EditingMetaTable = mt.MetaID;
+            FormDescrQtyRateAmount f = new FormDescrQtyRateAmount();
+            f.Text = descr;
+            if (f.ShowDialog(form) == DialogResult.OK)
+                return true;
+            mt.deleteRecord(id);
+            return false;
+        }
+
+        public bool addStockTakeon(int itemId, Form form)
+        {
+            return addStockMovement(itemId, form, kStockTakeon, "Stock take-on");
+        }
+
+        public bool addStockWriteOff(int itemId, Form form)
+        {
+            return addStockMovement(itemId, form, kStockWriteOff, "Stock write-off");
+        }
+
+        public bool addStockReturnToSupplier(int itemId, Form form)
+        {
+            return addStockMovement(itemId, form, kStockReturnToSupplier, "Return to supplier");
+        }
+
+        public bool addStockReturnFromCustomer(int itemId, Form form)
+        {
+            return addStockMovement(itemId, form, kStockReturnFromCustomer, "Return from customer");
+        }
+
+        /// <summary>
+        /// Stores in each asset and liability its value at the date: the amounts paid into it less
+        /// the amounts taken from it up to that date.
+        /// </summary>
+        public void calculateAssetLiabValues(DateTime date)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
