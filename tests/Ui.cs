@@ -1,0 +1,229 @@
+// Test helpers: a fresh install folder made from the shipped SQL, and a driver that answers the
+// program's dialogs in order while the code under test runs its modal loops.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using dalvorix;
+using Mono.Data.Sqlite;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public static class Install
+    {
+        public static readonly string Folder = "/SOHOMoney/";
+        public static readonly string RegFile = Folder + "shm.rgf";
+        private static bool made = false;
+
+        /// <summary>
+        /// Makes the install folder and its three databases once per run, and opens the program's
+        /// connections again where an earlier test closed them.
+        /// </summary>
+        public static void Ready()
+        {
+            if (!made)
+            {
+                foreach (string d in new[] { "db", "backups", "doc", "help" })
+                    Directory.CreateDirectory(Folder + d);
+                foreach (string db in new[] { "sohomoney", "shmlocal", "shmreports" })
+                    MakeDatabase(Folder + "db/" + db + ".dat", db);
+                made = true;
+            }
+            AppGlobals.LocalConfig.LocalConnection.Reconnect();
+            AppGlobals.Connection.Reconnect();
+            AppGlobals.ReportConnection.Reconnect();
+        }
+
+        public static void MakeDatabase(string file, string name)
+        {
+            if (File.Exists(file))
+                File.Delete(file);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string sql = File.ReadAllText(Path.Combine(dir, "db", name + ".sql"));
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + file))
+            {
+                c.Open();
+                new SqliteCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
+        public static void Register()
+        {
+            if (!File.Exists(RegFile))
+                StaticUtils.writeReg("Test Org", StaticUtils.genCode("Test Org"), "test@example.org");
+        }
+    }
+
+    /// <summary>
+    /// Answers dialogs in the order given: a step waits for a visible form whose Name or Text is
+    /// its key. A dialog nobody expected, or a step still waiting after the time-out, fails the
+    /// run, and every open form is closed so the code under test can return.
+    /// </summary>
+    public class Ui
+    {
+        private Queue<KeyValuePair<string, Action<Form>>> steps = new Queue<KeyValuePair<string, Action<Form>>>();
+        private List<string> problems = new List<string>();
+        private Stopwatch clock = new Stopwatch();
+        private bool giving = false;
+
+        public Ui On(string key, Action<Form> act)
+        {
+            steps.Enqueue(new KeyValuePair<string, Action<Form>>(key, act));
+            return this;
+        }
+
+        /// <summary>
+        /// A message box (or other form) with this caption: the button with this text is pressed.
+        /// </summary>
+        public Ui Answer(string key, string button)
+        {
+            return On(key, f => Click(f, button));
+        }
+
+        public void Run(Action body)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate { tick(); };
+            clock.Start();
+            timer.Start();
+            try
+            {
+                body();
+                // Forms shown without a modal loop of their own are answered here.
+                while (steps.Count > 0 && !giving)
+                    Application.DoEvents();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            Assert.True(problems.Count == 0 && steps.Count == 0, string.Join("; ", problems) + (steps.Count > 0 ? " waiting for " + steps.Peek().Key : ""));
+        }
+
+        private void tick()
+        {
+            if (giving)
+            {
+                closeAll();
+                return;
+            }
+            if (steps.Count > 0)
+            {
+                var step = steps.Peek();
+                foreach (Form f in openForms())
+                {
+                    if (f.Visible && (f.Name == step.Key || f.Text == step.Key))
+                    {
+                        steps.Dequeue();
+                        clock.Restart();
+                        step.Value(f);
+                        return;
+                    }
+                }
+            }
+            if (clock.Elapsed.TotalSeconds > 30)
+            {
+                foreach (Form f in openForms())
+                    problems.Add("open: " + f.Name + " '" + f.Text + "' " + describe(f));
+                giving = true;
+            }
+        }
+
+        private static string describe(Form f)
+        {
+            string s = "";
+            foreach (Control c in f.Controls)
+                s += c.Text + "|";
+            return s;
+        }
+
+        private static List<Form> openForms()
+        {
+            List<Form> list = new List<Form>();
+            foreach (Form f in Application.OpenForms)
+                list.Add(f);
+            return list;
+        }
+
+        private static void closeAll()
+        {
+            List<Form> list = openForms();
+            list.Reverse();
+            foreach (Form f in list)
+                f.Close();
+        }
+
+        public static Control Find(Form f, string name)
+        {
+            Control[] found = f.Controls.Find(name, true);
+            if (found.Length > 0)
+                return found[0];
+            foreach (Control c in all(f))
+                if (c is Button && c.Text.Replace("&", "") == name)
+                    return c;
+            throw new ArgumentException("no control " + name + " on " + f.Name + " " + describe(f));
+        }
+
+        private static IEnumerable<Control> all(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in all(c))
+                    yield return d;
+            }
+        }
+
+        public static void Set(Form f, string name, string text)
+        {
+            Find(f, name).Text = text;
+        }
+
+        /// <summary>
+        /// Presses the button after the current tick returns, so that a dialog it opens runs its
+        /// own loop.
+        /// </summary>
+        public static void Click(Form f, string name)
+        {
+            Button b = (Button)Find(f, name);
+            f.BeginInvoke(new MethodInvoker(b.PerformClick));
+        }
+
+        /// <summary>
+        /// Clicks a menu item or tool strip button of the form by its name.
+        /// </summary>
+        public static void Menu(Form f, string name)
+        {
+            foreach (Control c in all(f))
+            {
+                ToolStrip strip = c as ToolStrip;
+                ToolStripItem item = strip == null ? null : findItem(strip.Items, name);
+                if (item != null)
+                {
+                    f.BeginInvoke(new MethodInvoker(item.PerformClick));
+                    return;
+                }
+            }
+            throw new ArgumentException("no menu item " + name);
+        }
+
+        private static ToolStripItem findItem(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem i in items)
+            {
+                if (i.Name == name)
+                    return i;
+                ToolStripMenuItem m = i as ToolStripMenuItem;
+                ToolStripItem found = m == null ? null : findItem(m.DropDownItems, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+}
