@@ -77,6 +77,15 @@ namespace Tests
         }
 
         /// <summary>
+        /// A step that runs once ms milliseconds have passed since the one before, e.g. to let
+        /// the main window's timer follow the selection.
+        /// </summary>
+        public Ui After(int ms, Action act)
+        {
+            return On("*" + ms, f => act());
+        }
+
+        /// <summary>
         /// A message box (or other form) with this caption: the button with this text is pressed.
         /// </summary>
         public Ui Answer(string key, string button)
@@ -115,6 +124,13 @@ namespace Tests
             if (steps.Count > 0)
             {
                 var step = steps.Peek();
+                if (step.Key.StartsWith("*") && clock.ElapsedMilliseconds >= int.Parse(step.Key.Substring(1)))
+                {
+                    steps.Dequeue();
+                    clock.Restart();
+                    step.Value(null);
+                    return;
+                }
                 foreach (Form f in openForms())
                 {
                     if (f.Visible && (f.Name == step.Key || f.Text == step.Key))
@@ -179,6 +195,26 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Makes the row whose idField is id the current row of the form's grid.
+        /// </summary>
+        public static void SelectRow(Form f, string idField, int id)
+        {
+            foreach (Control c in all(f))
+            {
+                DataGridView grid = c as DataGridView;
+                if (grid == null)
+                    continue;
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (Convert.ToInt32(row.Cells[idField].Value) == id)
+                    {
+                        grid.CurrentCell = row.Cells[idField];
+                        return;
+                    }
+            }
+            throw new ArgumentException("no row " + id + " on " + f.Name);
+        }
+
         public static void Set(Form f, string name, string text)
         {
             Find(f, name).Text = text;
@@ -224,6 +260,63 @@ namespace Tests
                     return found;
             }
             return null;
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// A session of the program as a user runs it: start, login, the steps given, and Exit
+    /// without a backup.
+    /// </summary>
+    public static class Session
+    {
+        public static SOHOMoney.FormMain Main;
+
+        public static void Run(Action<Ui> steps)
+        {
+            Install.Ready();
+            Install.Register();
+            Ui ui = new Ui().Answer("FormSplash", "btnOK").On("FormLogin", Login);
+            steps(ui);
+            ui.On("FormMain", f => f.BeginInvoke(new MethodInvoker(f.Close))).Answer("Backup", "No");
+            ui.Run(() => Application.Run(Main = new SOHOMoney.FormMain()));
+            Install.Ready();
+        }
+
+        public static void Login(Form f)
+        {
+            Ui.Set(f, "txtLogin", "System");
+            Ui.Set(f, "txtPwd", "sohomoney");
+            Ui.Click(f, "btnOK");
+        }
+
+        /// <summary>
+        /// Adds a record to a meta table the way the program's Add does, with the fields given as
+        /// name, value pairs; returns its id.
+        /// </summary>
+        public static int Append(int metaId, int dimension, params string[] fields)
+        {
+            Install.Ready();
+            MetaTable mt = AppGlobals.MetaTables.Table(metaId);
+            mt.DimensionID = dimension;
+            int id = mt.appendRecord();
+            for (int i = 0; i < fields.Length; i += 2)
+                mt.Fields(fields[i]).Value = fields[i + 1];
+            mt.doUpdate();
+            mt.EditState = StaticUtils.eEditStates.esNone;
+            return id;
+        }
+
+        public static string Value(string table, int id, string field)
+        {
+            return AppGlobals.Connection.getFieldValue(table, table + "_id", id, field);
+        }
+
+        public static int Count(string sql)
+        {
+            return AppGlobals.Connection.OpenTable(sql).Rows.Count;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace dalvorix
@@ -25,21 +26,21 @@ namespace dalvorix
         }
 
         /// <summary>
-        /// Text that is not a number reads as 0. A value is written with FormatString, or with
-        /// MetaField.DoubleFormatString when that is empty.
+        /// Text that is not a number reads as 0. A value is written in the numeric format
+        /// FormatString (e.g. "C"), or with MetaField.DoubleFormatString when that is empty.
         /// </summary>
         public double AsDouble
         {
             get
             {
                 double d;
-                if (double.TryParse(Text, out d))
+                if (double.TryParse(Text, NumberStyles.Any, CultureInfo.CurrentCulture, out d))
                     return d;
                 return 0;
             }
             set
             {
-                Text = string.Format(FormatString.Length > 0 ? FormatString : MetaField.DoubleFormatString, value);
+                Text = FormatString.Length > 0 ? value.ToString(FormatString) : string.Format(MetaField.DoubleFormatString, value);
             }
         }
 
@@ -57,7 +58,7 @@ namespace dalvorix
             if (Text.Trim().Length == 0)
                 ok = AllowEmpty;
             else if (Numeric)
-                ok = double.TryParse(Text, out d) && d >= MinValue && d <= MaxValue;
+                ok = double.TryParse(Text, NumberStyles.Any, CultureInfo.CurrentCulture, out d) && d >= MinValue && d <= MaxValue;
             e.Cancel = !ok;
             BackColor = ok ? SystemColors.Window : Color.MistyRose;
         }

@@ -98,8 +98,17 @@ namespace SOHOMoney
         private void btnOpen_Click(object sender, EventArgs e)
         {
             string file = AppGlobals.LocalConfig.getReportFile(StaticUtils.getExt(labFile.Text));
-            if (metaTable.extractFile("documents_file", file))
+            if (!metaTable.extractFile("documents_file", file))
+                return;
+            try
+            {
                 Process.Start(file);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono opens no document by shell association; the desktop's opener does.
+                Process.Start("xdg-open", "\"" + file + "\"");
+            }
         }
 
         /// <summary>

@@ -29,7 +29,12 @@ namespace SOHOMoney
             navigator.DisableEdit();
             navigator.UserDoubleClick += new EventHandler(navigator_UserDoubleClick);
             browseForm.Controls.Add(navigator);
-            browseForm.WindowState = FormWindowState.Maximized;
+            // The view fills the window but for the news panel on its right.
+            foreach (Control c in mdiParent.Controls)
+                if (c is MdiClient)
+                    browseForm.Size = new System.Drawing.Size(c.ClientSize.Width - 220, c.ClientSize.Height - 10);
+            browseForm.StartPosition = FormStartPosition.Manual;
+            browseForm.Location = new System.Drawing.Point(0, 0);
             browseForm.Show();
             toolStrip.Items["labCaption"].Text = viewTable.getCaptionUpper();
             foreach (ToolStripItem t in toolStrip.Items)
