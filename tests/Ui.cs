@@ -119,6 +119,12 @@ namespace Tests
             if (giving)
             {
                 closeAll();
+                // A dialog that is not among the open forms (a file dialog) cannot be closed.
+                if (clock.Elapsed.TotalSeconds > 45)
+                {
+                    Console.WriteLine("Stuck: " + string.Join("; ", problems));
+                    Environment.Exit(3);
+                }
                 return;
             }
             if (steps.Count > 0)

@@ -15,11 +15,10 @@ namespace SOHOMoney
     public class FormDocs : Form
     {
         private MetaTable metaTable;
-        private string newFile = null;
         private Label label1 = new Label();
         private Label label2 = new Label();
         private TextBox txtDescr = new TextBox();
-        private Label labFile = new Label();
+        private TextBox txtFile = new TextBox();
         private Button btnBrowse = new Button();
         private Button btnOpen = new Button();
         private Button btnOK = new Button();
@@ -42,9 +41,9 @@ namespace SOHOMoney
             this.label2.Location = new Point(12, 45);
             this.label2.Size = new Size(80, 20);
             this.label2.Text = "File:";
-            this.labFile.Location = new Point(95, 45);
-            this.labFile.Name = "labFile";
-            this.labFile.Size = new Size(300, 20);
+            this.txtFile.Location = new Point(95, 42);
+            this.txtFile.Name = "txtFile";
+            this.txtFile.Size = new Size(300, 20);
             this.btnBrowse.Location = new Point(95, 70);
             this.btnBrowse.Name = "btnBrowse";
             this.btnBrowse.Text = "&Browse...";
@@ -64,7 +63,7 @@ namespace SOHOMoney
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(410, 145);
-            this.Controls.AddRange(new Control[] { label1, txtDescr, label2, labFile, btnBrowse, btnOpen, btnOK, btnCancel });
+            this.Controls.AddRange(new Control[] { label1, txtDescr, label2, txtFile, btnBrowse, btnOpen, btnOK, btnCancel });
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Name = "FormDocs";
@@ -75,9 +74,8 @@ namespace SOHOMoney
         private void FormDocs_Load(object sender, EventArgs e)
         {
             metaTable = AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaDoc);
-            newFile = null;
             txtDescr.Text = metaTable.Fields("documents_descr").AsString;
-            labFile.Text = metaTable.Fields("documents_filename").AsString;
+            txtFile.Text = metaTable.Fields("documents_filename").AsString;
             btnOpen.Enabled = hasFile();
         }
 
@@ -89,15 +87,12 @@ namespace SOHOMoney
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
-            {
-                newFile = openFileDialog1.FileName;
-                labFile.Text = Path.GetFileName(newFile);
-            }
+                txtFile.Text = openFileDialog1.FileName;
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            string file = AppGlobals.LocalConfig.getReportFile(StaticUtils.getExt(labFile.Text));
+            string file = AppGlobals.LocalConfig.getReportFile(StaticUtils.getExt(txtFile.Text));
             if (!metaTable.extractFile("documents_file", file))
                 return;
             try
@@ -112,15 +107,16 @@ namespace SOHOMoney
         }
 
         /// <summary>
-        /// Writes the description and, when a file was chosen, the file; the other columns and a
-        /// file already stored are left as they are.
+        /// Writes the description and, when the file box names an existing file, that file; the
+        /// other columns and a file already stored are left as they are.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             int id = metaTable.CurrentID;
             AbstractConnection conn = AppGlobals.Connection;
             conn.updateTable(metaTable.TableName, id, "documents_descr", txtDescr.Text);
-            if (newFile != null)
+            string newFile = txtFile.Text;
+            if (File.Exists(newFile))
             {
                 conn.updateTable(metaTable.TableName, id, "documents_filename", Path.GetFileName(newFile));
                 conn.updateTable(metaTable.TableName, id, "documents_size", Convert.ToString(new FileInfo(newFile).Length));

@@ -148,7 +148,16 @@ namespace SOHOMoney
                     break;
                 default:
                     if (viewTable.SingleAmount == 0)
+                    {
+                        // A new document is saved first: its lines and an invoice made from it
+                        // refer to it.
+                        if (mt.EditState == StaticUtils.eEditStates.esNew)
+                        {
+                            mt.doUpdate();
+                            mt.editRecord(mt.CurrentID, true);
+                        }
                         new FormQuotation().ShowDialog(form);
+                    }
                     else if (FormAmount.showAmount(mt.getEditCaption(), form, mt))
                         mt.doUpdate();
                     break;
