@@ -121,10 +121,7 @@ namespace Tests
                 closeAll();
                 // A dialog that is not among the open forms (a file dialog) cannot be closed.
                 if (clock.Elapsed.TotalSeconds > 45)
-                {
-                    Console.WriteLine("Stuck: " + string.Join("; ", problems));
                     Environment.Exit(3);
-                }
                 return;
             }
             if (steps.Count > 0)
@@ -132,18 +129,14 @@ namespace Tests
                 var step = steps.Peek();
                 if (step.Key.StartsWith("*") && clock.ElapsedMilliseconds >= int.Parse(step.Key.Substring(1)))
                 {
-                    steps.Dequeue();
-                    clock.Restart();
-                    step.Value(null);
+                    act(step, null);
                     return;
                 }
                 foreach (Form f in openForms())
                 {
                     if (f.Visible && (f.Name == step.Key || f.Text == step.Key))
                     {
-                        steps.Dequeue();
-                        clock.Restart();
-                        step.Value(f);
+                        act(step, f);
                         return;
                     }
                 }
@@ -152,6 +145,25 @@ namespace Tests
             {
                 foreach (Form f in openForms())
                     problems.Add("open: " + f.Name + " '" + f.Text + "' " + describe(f));
+                Console.WriteLine("Given up waiting for " + (steps.Count > 0 ? steps.Peek().Key : "") + ": " + string.Join("; ", problems));
+                giving = true;
+            }
+        }
+
+        /// <summary>
+        /// Runs a step; a step that fails (an assertion, say) fails the run.
+        /// </summary>
+        private void act(KeyValuePair<string, Action<Form>> step, Form f)
+        {
+            steps.Dequeue();
+            clock.Restart();
+            try
+            {
+                step.Value(f);
+            }
+            catch (Exception e)
+            {
+                problems.Add("step " + step.Key + ": " + e.Message);
                 giving = true;
             }
         }
@@ -211,6 +223,8 @@ namespace Tests
                 DataGridView grid = c as DataGridView;
                 if (grid == null)
                     continue;
+                if (!grid.Columns.Contains(idField))
+                    continue;
                 foreach (DataGridViewRow row in grid.Rows)
                     if (Convert.ToInt32(row.Cells[idField].Value) == id)
                     {
@@ -233,6 +247,10 @@ namespace Tests
         public static void Click(Form f, string name)
         {
             Button b = (Button)Find(f, name);
+            // A button on a tab page is pressed the way a user does: with its page in front.
+            TabPage page = b.Parent as TabPage;
+            if (page != null)
+                ((TabControl)page.Parent).SelectedTab = page;
             f.BeginInvoke(new MethodInvoker(b.PerformClick));
         }
 

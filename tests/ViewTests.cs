@@ -91,21 +91,26 @@ namespace Tests
         }
 
         [Fact]
-        public void AClosedPeriodsPaidTransactionIsNotDeletedButAnOpenOneIs()
+        public void ClosingThePeriodLocksPaidTransactionsAgainstDeletionOnly()
         {
             int periods = Session.Count("select * from period");
             int paid = Session.Append(41, 54, "tran_group_paid", "1", "tran_group_total", "5");
             int open = Session.Append(41, 54, "tran_group_total", "6");
-            new MonthEndPeriod().doMonthEnd();
-            Assert.Equal(periods + 1, Session.Count("select * from period"));
             Session.Run(ui => ui
-                .On("FormNews", f => menu("actualExpenditureToolStripMenuItem"))
+                .On("FormNews", f => menu("monthEndToolStripMenuItem"))
+                .Answer("Month End", "Yes")
+                .Answer("Month end", "Yes")
+                .On("FormLogin", Session.Login)
+                .Answer("Month end", "OK")
+                .After(0, () => menu("actualExpenditureToolStripMenuItem"))
                 .On("Payments made", f => Ui.SelectRow(f, "tran_group_id", paid))
                 .After(700, () => menu("btnDelete"))
                 .Answer("Delete", "OK")
                 .On("Payments made", f => Ui.SelectRow(f, "tran_group_id", open))
                 .After(700, () => menu("btnDelete"))
                 .Answer("Delete", "Yes"));
+            Assert.Equal(periods + 1, Session.Count("select * from period"));
+            Assert.Equal("2", Session.Value("tran_group", paid, "allow_delete"));
             Assert.Equal(1, Session.Count(StaticUtils.getIDSQL("tran_group", paid)));
             Assert.Equal(0, Session.Count(StaticUtils.getIDSQL("tran_group", open)));
         }

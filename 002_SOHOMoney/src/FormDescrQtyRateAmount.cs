@@ -84,8 +84,7 @@ namespace SOHOMoney
         public static bool getQtyRateAmount(int lineId, Form parent, string caption)
         {
             MetaTable lines = AppGlobals.MetaTables.Table((int)AppGlobals.MetaTableNames.TranLines);
-            if (lines.CurrentID != lineId)
-                lines.editRecord(lineId, true);
+            lines.editRecord(lineId, true);
             AppGlobals.EditingMetaTable = lines.MetaID;
             FormDescrQtyRateAmount f = new FormDescrQtyRateAmount();
             f.Text = caption;

@@ -14,7 +14,6 @@ namespace SOHOMoney
         // Transaction types and stock movement types: dimension rows of groups 2 and 4.
         private const int kTakeonBalance = 61;
         private const int kInvoice = 58;
-        private const int kInvoiced = 78;
         private const int kStockTakeon = 65;
         private const int kStockWriteOff = 66;
         private const int kStockReturnToSupplier = 67;
@@ -56,8 +55,7 @@ namespace SOHOMoney
         }
 
         /// <summary>
-        /// Copies the quotation and its lines as a new invoice and marks the quotation invoiced;
-        /// returns the invoice's id.
+        /// Copies the quotation and its lines as a new invoice; returns the invoice's id.
         /// </summary>
         public int copyQuotationToInvoice(int groupId)
         {
@@ -67,7 +65,6 @@ namespace SOHOMoney
                 return -1;
             foreach (DataRow row in getLines(groupId).Rows)
                 conn.copyRecord("tran_line", Convert.ToInt32(row["tran_line_id"]), "tran_group_id", invoice);
-            conn.updateTable("tran_group", groupId, "status_id", Convert.ToString(kInvoiced));
             return invoice;
         }
 
