@@ -296,3 +296,8 @@ create view qLines as
     tran_line_qty as Quantity, tran_line_rate as Rate, tran_line_discount as Discount,
     tran_line_tax as Tax, tran_line_amount as Amount
   from tran_line;
+
+-- File > Export accounts / transactions to CSV.
+create view qAccountCSV as
+  select a.*, e.entity_balance as Balance from qAccounts a join entity e on e.entity_id=a.entity_id;
+create view qTransCSV as select * from qTransactions;

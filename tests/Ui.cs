@@ -235,6 +235,14 @@ namespace Tests
             throw new ArgumentException("no row " + id + " on " + f.Name);
         }
 
+        public static DataGridView Grid(Form f)
+        {
+            foreach (Control c in all(f))
+                if (c is DataGridView)
+                    return (DataGridView)c;
+            throw new ArgumentException("no grid on " + f.Text);
+        }
+
         public static void Set(Form f, string name, string text)
         {
             Find(f, name).Text = text;

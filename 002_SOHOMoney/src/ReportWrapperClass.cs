@@ -58,7 +58,7 @@ namespace SOHOMoney
         /// </summary>
         public static void calculateAllBalances()
         {
-            throw new NotImplementedException();
+            TransactionObject.storeBalances(DateTime.Now, "1=1");
         }
 
 

@@ -118,7 +118,47 @@ namespace SOHOMoney
         /// </summary>
         public void calculateAssetLiabValues(DateTime date)
         {
-            throw new NotImplementedException();
+            storeBalances(date, "dimension_id in (4,5)");
+        }
+
+        /// <summary>
+        /// Stores in each account of the selection (a condition on entity) its balance at the date
+        /// in entity_balance: what was paid into it less what was taken from it, budgets,
+        /// quotations and purchase orders left out; and the parts of the balance from
+        /// transactions 30 to 59, 60 to 89, and 90 or more days old in entity_bal30, 60 and 90.
+        /// </summary>
+        internal static void storeBalances(DateTime date, string accounts)
+        {
+            AbstractConnection conn = AppGlobals.Connection;
+            DataTable groups = conn.OpenTable("select * from tran_group where dimension_id not in (51,52,57,59)");
+            foreach (DataRow account in conn.OpenTable("select entity_id from entity where " + accounts).Rows)
+            {
+                int id = Convert.ToInt32(account["entity_id"]);
+                double[] bal = new double[4];
+                foreach (DataRow g in groups.Rows)
+                {
+                    DateTime dt = g["tran_group_dt"] == DBNull.Value ? date : (DateTime)g["tran_group_dt"];
+                    if (dt.Date > date.Date)
+                        continue;
+                    double amount = Convert.ToDouble(g["tran_group_total"]);
+                    double change = (Convert.ToInt32(g["to_account_id"]) == id ? amount : 0) - (Convert.ToInt32(g["from_account_id"]) == id ? amount : 0);
+                    int days = (date.Date - dt.Date).Days;
+                    bal[0] += change;
+                    if (days >= 90)
+                        bal[3] += change;
+                    else if (days >= 60)
+                        bal[2] += change;
+                    else if (days >= 30)
+                        bal[1] += change;
+                }
+                conn.StartCommand("update entity set entity_balance=@0, entity_bal30=@1, entity_bal60=@2, entity_bal90=@3 where entity_id=@4");
+                conn.AddParameter("@0", bal[0]);
+                conn.AddParameter("@1", bal[1]);
+                conn.AddParameter("@2", bal[2]);
+                conn.AddParameter("@3", bal[3]);
+                conn.AddParameter("@4", id);
+                conn.CommitCommand("entity", "TransactionObject.storeBalances", 0);
+            }
         }
     }
 }
