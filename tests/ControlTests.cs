@@ -29,6 +29,9 @@ namespace Tests
             new Ui().Answer("DataNavForm", "btnCancel").Run(() => result = DataNavForm.doLookup(operationActionFunction.viewAsset, null));
             Assert.Equal(-1, result);
             Assert.Equal(-1, AppGlobals.MetaTables.Table(operationActionFunction.viewAsset).PreviousID);
+            new Ui().On("Select the assets", f => { Ui.SelectRow(f, "entity_id", car); Ui.Click(f, "btnOK"); })
+                .Run(() => result = StaticUtils.doSearch(operationActionFunction.viewAsset, null));
+            Assert.Equal(car, result);
         }
 
         [Fact]
@@ -62,6 +65,17 @@ namespace Tests
             string copy = Path.Combine(Path.GetTempPath(), "copy.bin");
             Assert.True(mt.extractFile("documents_file", copy));
             Assert.Equal(bytes, File.ReadAllBytes(copy));
+
+            int doc = mt.CurrentID;
+            string opened = AppGlobals.LocalConfig.getReportFile("bin");
+            new Ui().On("FormDocs", f => { Ui.Click(f, "btnOpen"); Ui.Click(f, "btnCancel"); })
+                .Run(() => { Ui.SelectRow(host, "documents_id", doc); docs.editChild(); });
+            string[] parts = Path.GetFileNameWithoutExtension(opened).Split('/');
+            string next = Path.Combine(Path.GetDirectoryName(opened), (int.Parse(parts[parts.Length - 1]) + 1) + ".bin");
+            Assert.Equal(bytes, File.ReadAllBytes(next));
+
+            new Ui().Answer("Delete", "Yes").Run(() => { Ui.SelectRow(host, "documents_id", doc); docs.deleteChild(); });
+            Assert.Equal(0, Session.Count("select * from documents where parent_id=" + parent));
             host.Close();
         }
 
