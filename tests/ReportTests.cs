@@ -76,9 +76,11 @@ namespace Tests
             money(61, 0, house, 1000, Days45);
             money(61, 0, loan, 300, Days45);
             money(55, 0, house, 500, DateTime.Now.AddDays(5).ToString());
-            DateTime at = DateTime.Now;
-            new TransactionObject().calculateAssetLiabValues(at);
-            DataView rows = report("Net worth at " + at.ToShortDateString(), () => ReportWrapperClass.previewReport(ReportWrapperClass.eReport.netWorth, "Net worth", at));
+            DataView rows = null;
+            Session.Run(ui => ui
+                .On("FormNews", f => Ui.Menu(Session.Main, "netWorthReportToolStripMenuItem"))
+                .Answer("Net worth at date", "btnOK")
+                .On("Net worth at " + DateTime.Now.ToShortDateString(), f => { rows = (DataView)Ui.Grid(f).DataSource; f.Close(); }));
             Assert.Equal(1000.0, Convert.ToDouble(row(rows, "Account", "Flat")["Value"]));
             Assert.Equal(700.0, Convert.ToDouble(row(rows, "AccountType", "Net worth")["Value"]));
         }

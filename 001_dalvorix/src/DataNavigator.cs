@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace dalvorix
 {
     /// <summary>
-    /// A grid of a meta table's browse query. getResult gives the IDField of the chosen row, or -1
-    /// when no row is chosen. Unless DisableEdit was called, a double click on a row opens the edit
-    /// form given to Setup on that record.
+    /// A grid of a meta table's browse query; with ParentField set, only the rows whose
+    /// ParentField holds ParentID. getResult gives the IDField of the chosen row, or -1 when no
+    /// row is chosen. Unless DisableEdit was called, a double click on a row opens the edit form
+    /// given to Setup on that record.
     /// </summary>
     public class DataNavigator : UserControl
     {
@@ -42,17 +43,19 @@ namespace dalvorix
         }
 
         /// <summary>
-        /// Reads the browse query again, keeping the selected row where it still exists. With
-        /// ParentField set, only the rows whose ParentField equals ParentID are shown.
+        /// Reads the browse query again, keeping the selected row where it still exists.
         /// </summary>
         public void doRefresh()
         {
             int id = getResult();
-            DataSet ds = metaTable.getBrowseDataset();
-            DataView view = ds.Tables[0].DefaultView;
             if (ParentField.Length > 0)
-                view.RowFilter = ParentField + "=" + ParentID;
-            grid.DataSource = view;
+            {
+                // getParentSQL appends "_id" to the parent's name.
+                string parent = ParentField.Substring(0, ParentField.Length - 3);
+                grid.DataSource = AppGlobals.Connection.OpenTable(StaticUtils.getParentSQL(metaTable.BrowseQuery, ParentID, parent));
+            }
+            else
+                grid.DataSource = metaTable.getBrowseDataset().Tables[0];
             selectID(id);
         }
 
@@ -88,16 +91,26 @@ namespace dalvorix
             }
         }
 
+        /// <summary>
+        /// Opens the edit form on a record of the meta table, which the form finds in
+        /// AppGlobals.EditingMetaTable; the grid is read again after.
+        /// </summary>
+        public DialogResult editRecord(int id)
+        {
+            metaTable.editRecord(id, true);
+            AppGlobals.EditingMetaTable = metaTable.MetaID;
+            DialogResult result = editForm.ShowDialog(FindForm());
+            doRefresh();
+            return result;
+        }
+
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
                 return;
-            if (editEnabled && editForm != null)
-            {
-                metaTable.editRecord(getResult(), true);
-                editForm.ShowDialog(FindForm());
-                doRefresh();
-            }
+            // FormQuotation lists its lines with itself as the edit form; it is open already.
+            if (editEnabled && editForm != null && editForm != FindForm())
+                editRecord(getResult());
             if (UserDoubleClick != null)
                 UserDoubleClick(this, EventArgs.Empty);
         }

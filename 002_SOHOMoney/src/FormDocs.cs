@@ -102,7 +102,7 @@ namespace SOHOMoney
             catch (System.ComponentModel.Win32Exception)
             {
                 // Mono opens no document by shell association; the desktop's opener does.
-                Process.Start("xdg-open", "\"" + file + "\"");
+                Process.Start("xdg-open", "\"" + file.Replace('\\', '/') + "\"");
             }
         }
 
