@@ -11,7 +11,7 @@ namespace SOHOMoney
     /// </summary>
     public class FormNews : Form
     {
-        private TextBox txtNews = new TextBox();
+        private Label labNews = new Label();
 
         public FormNews()
         {
@@ -20,15 +20,13 @@ namespace SOHOMoney
 
         private void InitializeComponent()
         {
-            this.txtNews.Dock = DockStyle.Fill;
-            this.txtNews.Multiline = true;
-            this.txtNews.ReadOnly = true;
-            this.txtNews.Name = "txtNews";
-            this.txtNews.Text = "SoHoMoney " + StaticUtils.VersionNumber + "\r\n\r\n"
+            this.labNews.Dock = DockStyle.Fill;
+            this.labNews.Name = "labNews";
+            this.labNews.Text = """SoHoMoney " + StaticUtils.VersionNumber + "\r\n\r\n"
                 + "Start with Accounts > My accounts, then record amounts received and payments made.\r\n\r\n"
                 + "Make a backup every day: File > Create backup.";
             this.ClientSize = new Size(200, 300);
-            this.Controls.Add(this.txtNews);
+            this.Controls.Add(this.labNews);
             this.ControlBox = false;
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.Manual;
