@@ -22,7 +22,7 @@ namespace SOHOMoney
         {
             this.labNews.Dock = DockStyle.Fill;
             this.labNews.Name = "labNews";
-            this.labNews.Text = """SoHoMoney " + StaticUtils.VersionNumber + "\r\n\r\n"
+            this.labNews.Text = "SoHoMoney " + StaticUtils.VersionNumber + "\r\n\r\n"
                 + "Start with Accounts > My accounts, then record amounts received and payments made.\r\n\r\n"
                 + "Make a backup every day: File > Create backup.";
             this.ClientSize = new Size(200, 300);
