@@ -58,19 +58,7 @@ namespace dalvorix
 
         public void deleteChild()
         {
-            int id = navigator.getResult();
-            if (id < 0)
-                return;
-            if (!metaTable.checkAllowDelete(id))
-            {
-                MessageBox.Show("This record is locked and cannot be deleted.", "Locked", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            if (MessageBox.Show("Delete the selected record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                metaTable.deleteRecord(id);
-                navigator.doRefresh();
-            }
+            navigator.deleteSelected();
         }
     }
 }

@@ -104,6 +104,27 @@ namespace dalvorix
             return result;
         }
 
+        /// <summary>
+        /// Deletes the selected record after a Yes when checkAllowDelete allows it, and says why
+        /// not otherwise.
+        /// </summary>
+        public void deleteSelected()
+        {
+            int id = getResult();
+            if (id < 0)
+                return;
+            if (!metaTable.checkAllowDelete(id))
+            {
+                MessageBox.Show("This record is locked and cannot be deleted.", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (MessageBox.Show("Delete the selected record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                metaTable.deleteRecord(id);
+                doRefresh();
+            }
+        }
+
         private void grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)

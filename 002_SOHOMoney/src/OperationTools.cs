@@ -168,20 +168,8 @@ namespace SOHOMoney
 
         public void doDelete()
         {
-            int id = isOpen() ? navigator.getResult() : -1;
-            if (id < 0)
-                return;
-            MetaTable mt = editTable();
-            if (!mt.checkAllowDelete(id))
-            {
-                MessageBox.Show("This record is locked and cannot be deleted.", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-            if (MessageBox.Show("Delete the selected record?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                mt.deleteRecord(id);
-                navigator.doRefresh();
-            }
+            if (isOpen())
+                navigator.deleteSelected();
         }
 
         private void navigator_UserDoubleClick(object sender, EventArgs e)
