@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using dalvorix;
 using SOHOMoney;
 using Xunit;
@@ -53,6 +56,34 @@ namespace Tests
             DataView rows = report("Statement: Statement account", () => ReportWrapperClass.printStatement(null, account));
             Assert.Equal(3, rows.Count);
             Assert.Equal(120.0, Convert.ToDouble(rows[2]["Balance"]));
+        }
+
+        /// <summary>
+        /// The default printer is CUPS's PDF printer (.ci/run sets it up), which writes ~/PDF/*.pdf.
+        /// </summary>
+        [Fact]
+        public void APrintedStatementReachesThePdfPrinterWithItsBalance()
+        {
+            int account = Session.Append(40, 1, "entity_fullname", "Printed account");
+            money(61, 0, account, 400, Days45);
+            money(54, account, 0, 125, DateTime.Now.ToString());
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime started = DateTime.Now.AddSeconds(-1);
+            new Ui().Run(() => ReportWrapperClass.printReportByLookup(ReportWrapperClass.eReport.statement, Convert.ToString(account)));
+            string pdf = null;
+            for (int i = 0; i < 60 && pdf == null; i++)
+            {
+                Thread.Sleep(500);
+                if (Directory.Exists(folder))
+                    pdf = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= started);
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(1000);
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Contains("Account statement", text);
+            Assert.Matches(@"-125\s+275\b", text);
         }
 
         [Fact]
