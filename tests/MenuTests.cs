@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using dalvorix;
 using Xunit;
@@ -65,16 +68,31 @@ namespace Tests
         }
 
         [Fact]
-        public void TheProfessionalEditionNoticesAndHelpAnswerWithoutOpeningAnything()
+        public void TheProfessionalEditionNoticesAnswerAndHelpHandsTheHelpFileToTheViewer()
         {
-            Session.Run(ui => ui
-                .On("FormNews", f => Ui.Menu(Session.Main, "systemusersToolStripMenuItem"))
-                .Answer("Not allowed", "OK")
-                .After(0, () => Ui.Menu(Session.Main, "salesTaxReportToolStripMenuItem"))
-                .Answer("Not available", "OK")
-                .After(0, () => Ui.Menu(Session.Main, "contentsToolStripMenuItem"))
-                // Mono's help says, in a message without a caption, that it has no viewer.
-                .Answer("", "OK"));
+            // The help viewer is a script that records the file it is given.
+            string viewer = Path.Combine(Path.GetTempPath(), "helpviewer.sh");
+            string given = Path.Combine(Path.GetTempPath(), "helpviewer.arg");
+            File.Delete(given);
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > " + given + ".part && mv " + given + ".part " + given + "\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            try
+            {
+                Session.Run(ui => ui
+                    .On("FormNews", f => Ui.Menu(Session.Main, "systemusersToolStripMenuItem"))
+                    .Answer("Not allowed", "OK")
+                    .After(0, () => Ui.Menu(Session.Main, "salesTaxReportToolStripMenuItem"))
+                    .Answer("Not available", "OK")
+                    .After(0, () => Ui.Menu(Session.Main, "contentsToolStripMenuItem")));
+                for (int i = 0; i < 50 && !File.Exists(given); i++)
+                    Thread.Sleep(100);
+                Assert.Equal("/SOHOMoney/help/sohomoney.chm", File.ReadAllText(given).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+            }
         }
     }
 }
