@@ -13,7 +13,7 @@ namespace System.Data.OleDb
 {
     public enum OleDbType
     {
-        Binary, Char, Currency, DBDate, Double, Integer, WChar
+        Binary, Char, Currency, Date, DBDate, Double, Integer, WChar
     }
 
     public class OleDbConnection
@@ -97,6 +97,7 @@ namespace System.Data.OleDb
                     case OleDbType.Integer: v = Convert.ToInt32(v); break;
                     case OleDbType.Double: v = Convert.ToDouble(v); break;
                     case OleDbType.Currency: v = Convert.ToDouble(v); break;
+                    case OleDbType.Date:
                     case OleDbType.DBDate: v = Convert.ToDateTime(v); break;
                     case OleDbType.Binary: break;
                     default: v = Convert.ToString(v); break;
@@ -178,6 +179,10 @@ namespace System.Data.OleDb
         public long GetBytes(int i, long fieldOffset, byte[] buffer, int bufferoffset, int length)
         {
             return reader.GetBytes(i, fieldOffset, buffer, bufferoffset, length);
+        }
+        public void Close()
+        {
+            reader.Close();
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using dalvorix;
+using Mono.Data.Sqlite;
 using SOHOMoney;
 using Xunit;
 
@@ -65,6 +66,12 @@ namespace Tests
             string copy = Path.Combine(Path.GetTempPath(), "copy.bin");
             Assert.True(mt.extractFile("documents_file", copy));
             Assert.Equal(bytes, File.ReadAllBytes(copy));
+            // The extraction leaves no reader open: another connection can write the data.
+            using (SqliteConnection other = new SqliteConnection("Data Source=" + Install.Folder + "db/sohomoney.dat;Default Timeout=2"))
+            {
+                other.Open();
+                new SqliteCommand("update id_control set next_id=next_id", other).ExecuteNonQuery();
+            }
 
             int doc = mt.CurrentID;
             string opened = AppGlobals.LocalConfig.getReportFile("bin");

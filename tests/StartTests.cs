@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using dalvorix;
 using SOHOMoney;
@@ -77,6 +79,25 @@ namespace Tests
             File.Delete(Install.RegFile);
             run(new Ui().Answer("FormRegister", "Cancel"));
             Assert.False(StaticUtils.isRegistered());
+        }
+
+        [Fact]
+        public void AFailedDownloadOfAMissingLocalDatabaseClosesTheProgram()
+        {
+            Install.Register();
+            string local = Install.Folder + "db/shmlocal.dat";
+            AppGlobals.LocalConfig.LocalConnection.Disconnect();
+            File.Move(local, local + ".away");
+            try
+            {
+                run(new Ui().Answer("Installer message", "OK"));
+            }
+            finally
+            {
+                File.Move(local + ".away", local);
+                Install.Ready();
+            }
+            Assert.True(main.IsDisposed);
         }
 
         [Fact]
@@ -160,7 +181,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// The data layer the start rests on: the local configuration and the Jet replacement.
+    /// The data layer the start rests on: the local configuration, the Jet replacement and the
+    /// error reports.
     /// </summary>
     public class DataLayerTests
     {
@@ -194,6 +216,54 @@ namespace Tests
             DataTable c = conn.OpenTable(StaticUtils.getIDSQL("log_entry", copy));
             Assert.Equal(7, c.Rows[0]["sys_usr_id"]);
             Assert.Equal(written.ToString("yyyy-MM-dd HH:mm:ss"), ((DateTime)c.Rows[0]["log_entry_dt"]).ToString("yyyy-MM-dd HH:mm:ss"));
+        }
+
+        [Fact]
+        public void ErrorReportsReachTheServerOneAfterAnother()
+        {
+            // The reports go to a server on this machine, which answers each one.
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:8765/");
+            server.Start();
+            int sent = 0;
+            server.BeginGetContext(answer, null);
+            string url = StaticUtils.ErrorURL;
+            try
+            {
+                StaticUtils.ErrorURL = "http://127.0.0.1:8765/error.asp";
+                Thread sender = new Thread(() =>
+                {
+                    for (int i = 0; i < 4; i++)
+                    {
+                        new UsageSender("report " + i);
+                        Interlocked.Increment(ref sent);
+                    }
+                });
+                sender.Start();
+                Assert.True(sender.Join(20000), "reports sent: " + sent);
+            }
+            finally
+            {
+                StaticUtils.ErrorURL = url;
+                server.Close();
+            }
+
+            void answer(IAsyncResult r)
+            {
+                HttpListenerContext c;
+                try
+                {
+                    c = server.EndGetContext(r);
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                server.BeginGetContext(answer, null);
+                byte[] body = new byte[] { (byte)'O', (byte)'K' };
+                c.Response.OutputStream.Write(body, 0, body.Length);
+                c.Response.Close();
+            }
         }
 
         [Fact]

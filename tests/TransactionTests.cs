@@ -72,6 +72,7 @@ namespace Tests
             Assert.Equal(12.0, Convert.ToDouble(q.Rows[1]["tran_line_amount"]));
             Assert.Equal(1.2, Convert.ToDouble(q.Rows[1]["tran_line_tax"]), 6);
             Assert.Equal(24.2, new TransactionObject().calcLinesTotal(quote), 6);
+            Assert.Equal(24.2, Convert.ToDouble(Session.Value("tran_group", quote, "tran_group_total")), 6);
             int invoice = Convert.ToInt32(AppGlobals.Connection.ExecScalar("select tran_group_id from tran_group where dimension_id=58 and to_account_id=" + customer));
             DataTable i = lines(invoice);
             Assert.Equal(2, i.Rows.Count);
@@ -137,6 +138,21 @@ namespace Tests
                 .Answer("Backup", "OK"));
             Assert.Equal("Before backup", Session.Value("entity", kept, "entity_fullname"));
             Assert.Equal("", Session.Value("entity", later, "entity_fullname"));
+
+            // A backup that cannot be written is not reported as made.
+            string backups = Install.Folder + "backups";
+            bool made = true;
+            Directory.Move(backups, backups + ".away");
+            try
+            {
+                new Ui().Answer("Exception", "OK").Run(() => made = new BackupRestoreObject().createBackup());
+            }
+            finally
+            {
+                Directory.Move(backups + ".away", backups);
+                Install.Ready();
+            }
+            Assert.False(made);
         }
     }
 }

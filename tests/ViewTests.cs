@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Windows.Forms;
 using dalvorix;
 using SOHOMoney;
 using Xunit;
@@ -11,6 +13,11 @@ namespace Tests
     /// </summary>
     public class ViewTests
     {
+        public ViewTests()
+        {
+            Install.Ready();
+        }
+
         private static void menu(string item)
         {
             Ui.Menu(Session.Main, item);
@@ -88,12 +95,27 @@ namespace Tests
             Assert.Equal(mine, Convert.ToInt32(group["to_account_id"]));
             Assert.Equal(1000.0, Convert.ToDouble(group["tran_group_total"]));
             Assert.Equal("June salary", group["tran_group_descr"]);
+
+            // Closed other than by OK, the dialog changes nothing.
+            int id = Convert.ToInt32(group["tran_group_id"]);
+            Session.Run(ui => ui
+                .On("FormNews", f => menu("actualIncomeToolStripMenuItem"))
+                .On("Amounts received", f => Ui.SelectRow(f, "tran_group_id", id))
+                .After(700, () => menu("btnEdit"))
+                .On("FormAmount", f => { Ui.Set(f, "dbText1", "5"); f.BeginInvoke(new MethodInvoker(f.Close)); }));
+            Assert.Equal("1000", Session.Value("tran_group", id, "tran_group_total"));
         }
 
         [Fact]
         public void ClosingThePeriodLocksPaidTransactionsAgainstDeletionOnly()
         {
             int periods = Session.Count("select * from period");
+            // Two closures by one object: each new period takes the next number, and the second
+            // closure closes the period that the first opened.
+            MonthEndPeriod earlier = new MonthEndPeriod();
+            int number = Convert.ToInt32(Session.Value("period", earlier.CurrentPeriod, "period_num"));
+            earlier.doMonthEnd();
+            earlier.doMonthEnd();
             int paid = Session.Append(41, 54, "tran_group_paid", "1", "tran_group_total", "5");
             int open = Session.Append(41, 54, "tran_group_total", "6");
             Session.Run(ui => ui
@@ -109,7 +131,13 @@ namespace Tests
                 .On("Payments made", f => Ui.SelectRow(f, "tran_group_id", open))
                 .After(700, () => menu("btnDelete"))
                 .Answer("Delete", "Yes"));
-            Assert.Equal(periods + 1, Session.Count("select * from period"));
+            Assert.Equal(periods + 3, Session.Count("select * from period"));
+            DataTable p = AppGlobals.Connection.OpenTable("select * from period order by period_id desc");
+            for (int r = 0; r < 4; r++)
+            {
+                Assert.Equal(number + 3 - r, Convert.ToInt32(p.Rows[r]["period_num"]));
+                Assert.Equal(r == 0, p.Rows[r]["period_end"] == DBNull.Value);
+            }
             Assert.Equal("2", Session.Value("tran_group", paid, "allow_delete"));
             Assert.Equal(1, Session.Count(StaticUtils.getIDSQL("tran_group", paid)));
             Assert.Equal(0, Session.Count(StaticUtils.getIDSQL("tran_group", open)));

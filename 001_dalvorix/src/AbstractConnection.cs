@@ -38,10 +38,15 @@ namespace dalvorix
             return ExecScalar(sb.ToString());
         }
         public abstract string ExecScalar(string sql);
+        /// <summary>
+        /// Runs sql, then returns the scalar of query, both in one transaction.
+        /// </summary>
+        public abstract string ExecScalarAfter(string sql, string query);
 
         /// <summary>
         /// Increments the single id_control counter and then reads it back, so the value returned
-        /// is the new one; two separate statements, with no lock between them.
+        /// is the new one; both statements run in one transaction, so no other caller's increment
+        /// comes between them.
         /// </summary>
         public int getNextID()
         {
@@ -54,7 +59,7 @@ namespace dalvorix
                 sb.Append(".");
             }
             sb.Append("id_control set next_id=next_id+1");
-            ExecSQL(sb);
+            string update = sb.ToString();
             sb = new StringBuilder("select next_id from ");
             if (StaticUtils.TablePrefix.Length > 0)
             {
@@ -62,7 +67,7 @@ namespace dalvorix
                 sb.Append(".");
             }
             sb.Append("id_control");
-            return Convert.ToInt32(ExecScalar(sb));
+            return Convert.ToInt32(ExecScalarAfter(update, sb.ToString()));
 
         }
         public abstract DataSet OpenDataset(string sql);

@@ -126,6 +126,34 @@ namespace dalvorix
       }// function ExecScalar
 
       /// <summary>
+      /// The statement and the query share one transaction, which holds the write lock from the
+      /// statement to the commit; a failure rolls both back and returns an empty string.
+      /// </summary>
+      public override String ExecScalarAfter(String sql, String query)
+      {
+         OleDbTransaction updateTransaction = null;
+         try
+         {
+            updateTransaction = oleConnection.BeginTransaction();
+            OleDbCommand cmd = new OleDbCommand(sql, oleConnection);
+            cmd.Transaction = updateTransaction;
+            cmd.ExecuteNonQuery();
+            cmd = new OleDbCommand(query, oleConnection);
+            cmd.Transaction = updateTransaction;
+            String result = Convert.ToString(cmd.ExecuteScalar());
+            updateTransaction.Commit();
+            return result;
+         }
+         catch (Exception e)
+         {
+            if (updateTransaction != null)
+               updateTransaction.Rollback();
+            StaticUtils.handleError("AccessConnection.ExecScalarAfter", e, sql);
+            return "";
+         }
+      }// function ExecScalarAfter
+
+      /// <summary>
       /// Fill loads the rows, then FillSchema adds the source key and column information to the
       /// same tables. Returns null on error.
       /// </summary>
@@ -428,7 +456,7 @@ namespace dalvorix
             // discards the pending command. The insert runs without a transaction.
             updateCommand.Parameters.Add("@1", OleDbType.Integer).Value = Convert.ToString(getNextID());
             updateCommand.Parameters.Add("@2", OleDbType.Integer).Value = Convert.ToString(AppGlobals.LoggedInUser);
-            updateCommand.Parameters.Add("@3", OleDbType.DBDate).Value = DateTime.Now;
+            updateCommand.Parameters.Add("@3", OleDbType.Date).Value = DateTime.Now;
             updateCommand.Parameters.Add("@4", OleDbType.WChar).Value = entry;
             updateCommand.Parameters.Add("@5", OleDbType.WChar).Value = extra;
             updateCommand.Parameters.Add("@6", OleDbType.WChar).Value = callproc;
@@ -445,15 +473,17 @@ namespace dalvorix
 
       public override bool ExtractFile(String sql, String field, String file)
       {
+         OleDbDataReader reader = null;
+         System.IO.FileStream fs = null;
          try
          {
             OleDbCommand updatecmd = new OleDbCommand(sql, oleConnection);
             // SequentialAccess streams the column, so its bytes must be read in order with
             // increasing offsets. Only column 0 of the first row is written.
-            OleDbDataReader reader = updatecmd.ExecuteReader(CommandBehavior.SequentialAccess);
+            reader = updatecmd.ExecuteReader(CommandBehavior.SequentialAccess);
             reader.Read();
 
-            System.IO.FileStream fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+            fs = new System.IO.FileStream(file, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.IO.BinaryWriter bw = new System.IO.BinaryWriter(fs);
             int bufSize = 1000;
             byte[] buffer = new byte[bufSize];
@@ -478,6 +508,14 @@ namespace dalvorix
          {
             StaticUtils.handleError("AccessConnection.extractFile", e, "");
             return false;
+         }
+         finally
+         {
+            // Closed on every path: an open reader keeps the database locked.
+            if (fs != null)
+               fs.Close();
+            if (reader != null)
+               reader.Close();
          }
       }
 

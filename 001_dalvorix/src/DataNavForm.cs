@@ -46,9 +46,11 @@ namespace dalvorix
             if (AppGlobals.MetaTables.Table(metaid).getRecordCount() == 0)
             {
                 MessageBox.Show("There are no records in this data set.", "Record not found", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                frmNav.Dispose();
                 return -1;
             }
             frmNav.ShowDialog(parent);
+            frmNav.Dispose();
 
             // The result is stored as PreviousID even when it is -1, so a cancel also replaces the
             // remembered selection.
@@ -70,9 +72,11 @@ namespace dalvorix
             if (AppGlobals.MetaTables.Table(metaid).getRecordCount() == 0)
             {
                 MessageBox.Show("There are no records in this data set.", "Record not found", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                frmNav.Dispose();
                 return -1;
             }
             frmNav.ShowDialog(parent);
+            frmNav.Dispose();
 
             AppGlobals.MetaTables.Table(metaid).PreviousID = frmNav.selectedID;
             return frmNav.selectedID;

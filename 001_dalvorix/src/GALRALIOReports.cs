@@ -49,8 +49,8 @@ namespace dalvorix
             try
             {
 
-                // Fields are separated by semicolons with no quoting or escaping. A value that
-                // contains ';' or a line break shifts or splits the columns.
+                // Fields are separated by semicolons; writeRow quotes a value that contains ';', a
+                // quote or a line break.
                 for (int i = 0; i < exportTable.Columns.Count; i++)
                 {
                     if (i > 0)
@@ -76,7 +76,10 @@ namespace dalvorix
 
                     // Values are written using their default text form, so dates and numbers
                     // follow the current culture. DBNull is written as an empty field.
-                    textWriter.Write(exportTable.Rows[r][exportTable.Columns[i].ColumnName]);
+                    string value = Convert.ToString(exportTable.Rows[r][exportTable.Columns[i].ColumnName]);
+                    if (value.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) >= 0)
+                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                    textWriter.Write(value);
                 }
                 textWriter.WriteLine();
             }

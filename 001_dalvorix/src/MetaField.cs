@@ -186,12 +186,12 @@ namespace dalvorix
             get
             {
                 // The double is clamped to the Decimal range before conversion, because new
-                // Decimal(double) throws outside it.
+                // Decimal(double) throws outside it; the limits as doubles round past the range.
                 double t = AsDouble;
-                if (t < (double)Decimal.MinValue)
-                    t = (double)Decimal.MinValue;
-                if (t > (double)Decimal.MaxValue)
-                    t = (double)Decimal.MaxValue;
+                if (t <= (double)Decimal.MinValue)
+                    return Decimal.MinValue;
+                if (t >= (double)Decimal.MaxValue)
+                    return Decimal.MaxValue;
                 return new Decimal(t);
             }
         }

@@ -385,6 +385,11 @@ namespace dalvorix
         public bool checkAllowEdit(int id)
         {
             StringBuilder sb = new StringBuilder("select allow_delete from ");
+            if (StaticUtils.TablePrefix.Length > 0)
+            {
+                sb.Append(StaticUtils.TablePrefix);
+                sb.Append(".");
+            }
             sb.Append(TableName);
             sb.Append(" where ");
             sb.Append(IDField);
@@ -784,7 +789,7 @@ namespace dalvorix
                 // The key value comes from FieldList, looked up by exact, case-sensitive name, not
                 // from currentID.
                 theConnection.AddParameter(2, this.Fields(IDField));
-                theConnection.CommitCommand("TableName", "MetaTable.updateFile " + sql, MetaID);
+                theConnection.CommitCommand(TableName, "MetaTable.updateFile " + sql, MetaID);
             }
             catch (Exception e)
             {

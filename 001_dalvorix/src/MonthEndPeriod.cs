@@ -11,6 +11,7 @@ namespace dalvorix
     public class MonthEndPeriod
     {
         private int currentPeriod = 0;
+        private int currentPeriodNum = 0;
 
         public MonthEndPeriod()
         {
@@ -18,6 +19,7 @@ namespace dalvorix
             // period; an empty period table throws here.
             DataTable dtab = AppGlobals.Connection.OpenTable("select * from period order by period_id desc");
             currentPeriod = Convert.ToInt32(dtab.Rows[0]["period_id"]);
+            currentPeriodNum = Convert.ToInt32(dtab.Rows[0]["period_num"]);
 
         }
         public int CurrentPeriod
@@ -48,7 +50,7 @@ namespace dalvorix
                 }
             }
             // The current period is stamped closed before the next one is opened; the new period's
-            // number is currentPeriod+1.
+            // number is currentPeriodNum+1.
             sb = new StringBuilder("update period set period_end=@1 where period_id=");
             sb.Append(currentPeriod);
             AppGlobals.Connection.StartCommand(sb.ToString());
@@ -58,12 +60,14 @@ namespace dalvorix
             AppGlobals.Connection.StartCommand(sb.ToString());
             // The new period's key comes from id_control, not from currentPeriod+1, so period_id
             // and period_num can differ.
-            AppGlobals.Connection.AddParameter("@1", AppGlobals.Connection.getNextID());
-            AppGlobals.Connection.AddParameter("@2", currentPeriod+1);
+            int newPeriod = AppGlobals.Connection.getNextID();
+            AppGlobals.Connection.AddParameter("@1", newPeriod);
+            AppGlobals.Connection.AddParameter("@2", currentPeriodNum+1);
             AppGlobals.Connection.AddParameter("@3", DateTime.Now);
             AppGlobals.Connection.CommitCommand("month end", "doMonthEnd", 0);
-            // Keeps the cached value in step with the new period number.
-            currentPeriod++;
+            // Keeps the cached values in step with the new period.
+            currentPeriod = newPeriod;
+            currentPeriodNum++;
 
         }
     }

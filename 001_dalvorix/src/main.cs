@@ -290,17 +290,17 @@ namespace dalvorix
 				AppGlobals.LocalConfig.LocalConnection.Disconnect();
 				AppGlobals.Connection.Disconnect();
 				AppGlobals.ReportConnection.Disconnect();
-				backupFile("sohomoney.dat");
-				backupFile("shmlocal.dat");
-				backupFile("shmreports.dat");
+				bool ok=backupFile("sohomoney.dat");
+				ok&=backupFile("shmlocal.dat");
+				ok&=backupFile("shmreports.dat");
 				AppGlobals.LocalConfig.LocalConnection.Reconnect();
 				AppGlobals.Connection.Reconnect();
 				AppGlobals.ReportConnection.Reconnect();
-				return true;
+				return ok;
 				}
 			catch( Exception)
 				{
-				return true;
+				return false;
 				}
 			}
 
@@ -311,13 +311,13 @@ namespace dalvorix
 				AppGlobals.LocalConfig.LocalConnection.Disconnect();
 				AppGlobals.Connection.Disconnect();
 				AppGlobals.ReportConnection.Disconnect();
-				restoreFile("sohomoney.dat");
-				restoreFile("shmlocal.dat");
-				restoreFile("shmreports.dat");
+				bool ok=restoreFile("sohomoney.dat");
+				ok&=restoreFile("shmlocal.dat");
+				ok&=restoreFile("shmreports.dat");
 				AppGlobals.LocalConfig.LocalConnection.Reconnect();
 				AppGlobals.Connection.Reconnect();
 				AppGlobals.ReportConnection.Reconnect();
-				return true;
+				return ok;
 				}
 			catch( Exception)
 				{
@@ -519,6 +519,8 @@ namespace dalvorix
 			int i=filename.Length-1;
 			while(i>0 && filename[i]!='.')
 				i--;
+			if(i==0 && filename[0]!='.')
+				return "";
 			i++;
 			while( i<filename.Length)
 				{
@@ -649,6 +651,7 @@ namespace dalvorix
 			f.Setup(AppGlobals.Connection,metaid,parent);
 			f.DisableEdit();
 			int res=f.ShowNavigator(parent);
+			f.Dispose();
 			return res;
 			}
 
@@ -702,17 +705,18 @@ namespace dalvorix
 			try
 				{
 				System.Net.HttpWebRequest request=(System.Net.HttpWebRequest)System.Net.WebRequest.Create( remotefile);
-				System.Net.HttpWebResponse response=(System.Net.HttpWebResponse)request.GetResponse();
-				System.IO.Stream input=response.GetResponseStream();
-				System.IO.FileStream output=new System.IO.FileStream(localfile,FileMode.Create,System.IO.FileAccess.Write);
-				int num=0;
-				byte[] rb=new byte[8192];
-				do
+				using( System.Net.HttpWebResponse response=(System.Net.HttpWebResponse)request.GetResponse())
+				using( System.IO.Stream input=response.GetResponseStream())
+				using( System.IO.FileStream output=new System.IO.FileStream(localfile,FileMode.Create,System.IO.FileAccess.Write))
 					{
-					num=input.Read(rb,0,rb.Length);
-					output.Write(rb,0,num);
-					} while( num>0);
-				output.Close();
+					int num=0;
+					byte[] rb=new byte[8192];
+					do
+						{
+						num=input.Read(rb,0,rb.Length);
+						output.Write(rb,0,num);
+						} while( num>0);
+					}
 				return true;
 				}
 			catch( Exception)
@@ -734,8 +738,8 @@ namespace dalvorix
 							s="Windows 95";
 							break;
 						case 10:
-							int i=os.Version.Revision;
-							if( i.ToString()=="2222A")
+							int i=os.Version.Build;
+							if( i==2222)
 								s="Windows 98 Second Edition";
 							else
 								s="Windows 98";
@@ -793,6 +797,8 @@ namespace dalvorix
 				switch( StaticUtils.DatabaseType)
 					{
 					case StaticUtils.eCQDatabases.cqdAccess:
+						if( localConnection!=null)
+							localConnection.Disconnect();
 						localConnection=new AccessConnection();
 						isConnected=localConnection.Connect(StaticUtils.getLocalConnectionString());
 						break;
@@ -973,8 +979,9 @@ namespace dalvorix
 				StringBuilder tmp=new StringBuilder(StaticUtils.getTempFile(sb.ToString()));
 				System.IO.Directory.CreateDirectory(tmp.ToString());
 				}
-			catch(Exception)
+			catch(Exception e)
 				{
+				StaticUtils.handleError("LocalConfig.getReportFile",e,sb.ToString());
 				}
 			sb.Append("\\");
 			sb.Append( counter);

@@ -67,6 +67,7 @@ namespace dalvorix
                 WebRequest wreq = WebRequest.Create(sb.ToString());
                 wreq.Credentials = CredentialCache.DefaultCredentials;
                 HttpWebResponse response = (HttpWebResponse)wreq.GetResponse();
+                response.Close();
             }
             catch (Exception se)
             {
@@ -100,6 +101,7 @@ namespace dalvorix
                 wreq.Credentials = CredentialCache.DefaultNetworkCredentials;
 
                 HttpWebResponse response = (HttpWebResponse)wreq.GetResponse();
+                response.Close();
             }
 
             catch (Exception)
@@ -133,6 +135,7 @@ namespace dalvorix
                 WebRequest wreq = WebRequest.Create(sb.ToString());
                 wreq.Credentials = CredentialCache.DefaultNetworkCredentials;
                 HttpWebResponse response = (HttpWebResponse)wreq.GetResponse();
+                response.Close();
             }
             catch (Exception)
             {

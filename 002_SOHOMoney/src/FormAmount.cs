@@ -10,7 +10,7 @@ namespace SOHOMoney
         private Double taxCredit = 0;
         private Double taxDeduct = 0;
         private String theDescr;
-        private Boolean wasCancelled = false;
+        private Boolean wasCancelled = true;
         private MetaTable metaTable;
 
         public FormAmount()
@@ -31,12 +31,13 @@ namespace SOHOMoney
         /// </summary>
         public static Boolean showAmount(String caption, Form parent, MetaTable mt)
         {
-            FormAmount f = new SOHOMoney.FormAmount();
-            return f.doShow(caption, parent, mt);
+            using (FormAmount f = new SOHOMoney.FormAmount())
+                return f.doShow(caption, parent, mt);
         }
         /// <summary>
         /// Loads the record from mt into the controls, shows the dialog modally, then writes the
-        /// edited values back into mt. Returns false only when wasCancelled is set.
+        /// edited values back into mt. Returns false only when wasCancelled is set, that is when
+        /// the dialog is closed other than by OK.
         /// </summary>
         public Boolean doShow(String caption, Form parent, MetaTable mt)
         {

@@ -952,6 +952,7 @@ namespace SOHOMoney
             {
                 regFlag = true;
                 Close();
+                return;
             }
 
             isRegistered = StaticUtils.checkDatabases();
@@ -960,7 +961,9 @@ namespace SOHOMoney
                 MessageBox.Show("SoHoMoney database could not be found. Application will now exit.  The download of the latest version will start now. Please uninstall and reinstall SoHoMoney once the download is complete.", "Data file not found", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 UsageSender uSender = new UsageSender("Could not find database");
                 Process.Start("http://www.product.example/sohomoney.zip");
+                regFlag = true;
                 Close();
+                return;
             }
             isRegistered = AppGlobals.LocalConfig.doConnect();
             if (!isRegistered)
@@ -968,7 +971,9 @@ namespace SOHOMoney
                 MessageBox.Show("SoHoMoney local database could not be opened. Application will now exit.  The download of the latest version will start now. Please uninstall and reinstall SoHoMoney once the download is complete.", "Data file could not be opened", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 UsageSender uSender = new UsageSender("Could not open local database");
                 Process.Start("http://www.product.example/sohomoney.zip");
+                regFlag = true;
                 Close();
+                return;
             }
             AppGlobals.LocalConfig.updateLocalDB();
 
@@ -1038,8 +1043,7 @@ namespace SOHOMoney
             labSpacer.Text = sb.ToString();
             // Moves focus onto the operation toolbar after each topic switch.
             btnAdd.Select();
-            // Re-places the news panel, because switching topics can change toolbar widths. This
-            // needs fNews to exist, so it relies on the startup sequence having created it.
+            // Re-places the news panel, because switching topics can change toolbar widths.
             setupNews();
         }
 
@@ -1048,6 +1052,9 @@ namespace SOHOMoney
         ///</summary>
         private void setupNews()
         {
+            // The panel is missing when the start could not create it.
+            if (fNews == null)
+                return;
             // Right-aligns the panel inside the client area, clear of the operation toolbar with a
             // 10 px gap. For example, client width 866, panel width 200 and toolbar 67 put Left at
             // 866 - 200 - 10 - 67 = 589.
@@ -1220,8 +1227,8 @@ namespace SOHOMoney
         private void createBackupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             BackupRestoreObject backup = new BackupRestoreObject();
-            backup.createBackup();
-            MessageBox.Show("Backup created successfully", "Backup", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (backup.createBackup())
+                MessageBox.Show("Backup created successfully", "Backup", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void restoreFromBackupToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1233,8 +1240,8 @@ namespace SOHOMoney
                 if (MessageBox.Show("Please note - restoring a backup is irreversible and may lead to data loss. Are you sure?", "Restore Backup", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
                 {
                     BackupRestoreObject restore = new BackupRestoreObject();
-                    restore.restoreBackup();
-                    MessageBox.Show("Backup restored successfully", "Backup", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (restore.restoreBackup())
+                        MessageBox.Show("Backup restored successfully", "Backup", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }

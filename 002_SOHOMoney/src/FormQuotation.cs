@@ -62,6 +62,7 @@ namespace SOHOMoney
             // Reset to Nothing after saving so the shared table is not left in edit state for the
             // next form.
             metaTable.EditState = StaticUtils.eEditStates.esNone;
+            fDocs.Dispose();
         }
 
         private void btnAddDoc_Click(object sender, EventArgs e)
@@ -142,9 +143,8 @@ namespace SOHOMoney
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            // Removing an item does not call calcTotal, so the label and tran_group_total keep the
-            // old figure until the next add or load.
             edItems.deleteChild();
+            calcTotal();
         }
 
         private void btnAddService_Click(object sender, EventArgs e)

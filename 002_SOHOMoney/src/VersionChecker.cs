@@ -24,8 +24,9 @@ namespace SOHOMoney
 				s2 = s1 + "help";
 				Directory.CreateDirectory(s2);
 			} 
-			catch 
+			catch (System.Exception e)
 			{
+				StaticUtils.handleError("VersionChecker.CreateFolders", e, s1);
 			}
 		}
 		
@@ -40,6 +41,7 @@ namespace SOHOMoney
 				flag = StaticUtils.downloadFile("http://files.example/shmlocal.dat" , s);
 				if (! flag)
 				{
+					form.Cursor = Cursors.Default;
 					return false;
 				}
 			}
@@ -51,6 +53,7 @@ namespace SOHOMoney
 				flag = StaticUtils.downloadFile("http://files.example/sohomoney.dat" , s);
 				if (! flag)
 				{
+					form.Cursor = Cursors.Default;
 					return false;
 				}
 			}
