@@ -12,11 +12,11 @@ namespace SOHOMoney
     public class FormAccount : System.Windows.Forms.Form
     {
 		private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage labTaxRate;
+        private System.Windows.Forms.TabPage tabPage1;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Label label1;
 		private dalvorix.DBText entity_fullname;
-		private System.Windows.Forms.Label labAccType;
+		private System.Windows.Forms.Label labInstitution;
 		private dalvorix.DBText entity_institution;
 		private System.Windows.Forms.Label labType;
         private System.ComponentModel.IContainer components = null;
@@ -103,7 +103,7 @@ namespace SOHOMoney
 		private void InitializeComponent()
 		{
             this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.labTaxRate = new System.Windows.Forms.TabPage();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
             this.entity_taxref = new dalvorix.DBText();
             this.label18 = new System.Windows.Forms.Label();
             this.entity_taxrate = new dalvorix.DBText();
@@ -115,7 +115,7 @@ namespace SOHOMoney
             this.labType = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.entity_institution = new dalvorix.DBText();
-            this.labAccType = new System.Windows.Forms.Label();
+            this.labInstitution = new System.Windows.Forms.Label();
             this.entity_fullname = new dalvorix.DBText();
             this.label1 = new System.Windows.Forms.Label();
             this.tpBank = new System.Windows.Forms.TabPage();
@@ -163,7 +163,7 @@ namespace SOHOMoney
             this.btnOK = new System.Windows.Forms.Button();
             this.btnPrintStatement = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
-            this.labTaxRate.SuspendLayout();
+            this.tabPage1.SuspendLayout();
             this.tpBank.SuspendLayout();
             this.tabPage2.SuspendLayout();
             this.tabPage3.SuspendLayout();
@@ -172,7 +172,7 @@ namespace SOHOMoney
             // 
             // tabControl1
             // 
-            this.tabControl1.Controls.Add(this.labTaxRate);
+            this.tabControl1.Controls.Add(this.tabPage1);
             this.tabControl1.Controls.Add(this.tpBank);
             this.tabControl1.Controls.Add(this.tabPage2);
             this.tabControl1.Controls.Add(this.tabPage3);
@@ -183,30 +183,30 @@ namespace SOHOMoney
             this.tabControl1.Size = new System.Drawing.Size(673, 369);
             this.tabControl1.TabIndex = 0;
             // 
-            // labTaxRate
+            // tabPage1
             // 
-            this.labTaxRate.Controls.Add(this.entity_taxref);
-            this.labTaxRate.Controls.Add(this.label18);
-            this.labTaxRate.Controls.Add(this.entity_taxrate);
-            this.labTaxRate.Controls.Add(this.label4);
-            this.labTaxRate.Controls.Add(this.entity_discount);
-            this.labTaxRate.Controls.Add(this.labDiscount);
-            this.labTaxRate.Controls.Add(this.entity_legalref);
-            this.labTaxRate.Controls.Add(this.labLegalref);
-            this.labTaxRate.Controls.Add(this.labType);
-            this.labTaxRate.Controls.Add(this.label5);
-            this.labTaxRate.Controls.Add(this.entity_institution);
-            this.labTaxRate.Controls.Add(this.labAccType);
-            this.labTaxRate.Controls.Add(this.entity_fullname);
-            this.labTaxRate.Controls.Add(this.label1);
-            this.labTaxRate.Location = new System.Drawing.Point(4, 22);
-            this.labTaxRate.Name = "labTaxRate";
-            this.labTaxRate.Padding = new System.Windows.Forms.Padding(3);
-            this.labTaxRate.Size = new System.Drawing.Size(665, 343);
-            this.labTaxRate.TabIndex = 0;
-            this.labTaxRate.Text = "Account details";
-            this.labTaxRate.UseVisualStyleBackColor = true;
-            this.labTaxRate.Click += new System.EventHandler(this.tabPage1_Click);
+            this.tabPage1.Controls.Add(this.entity_taxref);
+            this.tabPage1.Controls.Add(this.label18);
+            this.tabPage1.Controls.Add(this.entity_taxrate);
+            this.tabPage1.Controls.Add(this.label4);
+            this.tabPage1.Controls.Add(this.entity_discount);
+            this.tabPage1.Controls.Add(this.labDiscount);
+            this.tabPage1.Controls.Add(this.entity_legalref);
+            this.tabPage1.Controls.Add(this.labLegalref);
+            this.tabPage1.Controls.Add(this.labType);
+            this.tabPage1.Controls.Add(this.label5);
+            this.tabPage1.Controls.Add(this.entity_institution);
+            this.tabPage1.Controls.Add(this.labInstitution);
+            this.tabPage1.Controls.Add(this.entity_fullname);
+            this.tabPage1.Controls.Add(this.label1);
+            this.tabPage1.Location = new System.Drawing.Point(4, 22);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(665, 343);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "Account details";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            this.tabPage1.Click += new System.EventHandler(this.tabPage1_Click);
             // 
             // entity_taxref
             // 
@@ -333,14 +333,14 @@ namespace SOHOMoney
             this.entity_institution.Size = new System.Drawing.Size(388, 20);
             this.entity_institution.TabIndex = 3;
             // 
-            // labAccType
+            // labInstitution
             // 
-            this.labAccType.AutoSize = true;
-            this.labAccType.Location = new System.Drawing.Point(11, 69);
-            this.labAccType.Name = "labAccType";
-            this.labAccType.Size = new System.Drawing.Size(141, 13);
-            this.labAccType.TabIndex = 2;
-            this.labAccType.Text = "Company / institution name: ";
+            this.labInstitution.AutoSize = true;
+            this.labInstitution.Location = new System.Drawing.Point(11, 69);
+            this.labInstitution.Name = "labInstitution";
+            this.labInstitution.Size = new System.Drawing.Size(141, 13);
+            this.labInstitution.TabIndex = 2;
+            this.labInstitution.Text = "Company / institution name: ";
             // 
             // entity_fullname
             // 
@@ -867,8 +867,8 @@ namespace SOHOMoney
             this.Shown += new System.EventHandler(this.FormAccount_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormAccount_FormClosing);
             this.tabControl1.ResumeLayout(false);
-            this.labTaxRate.ResumeLayout(false);
-            this.labTaxRate.PerformLayout();
+            this.tabPage1.ResumeLayout(false);
+            this.tabPage1.PerformLayout();
             this.tpBank.ResumeLayout(false);
             this.tpBank.PerformLayout();
             this.tabPage2.ResumeLayout(false);
