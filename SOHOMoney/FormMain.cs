@@ -977,7 +977,7 @@ namespace SOHOMoney
             }
             AppGlobals.LocalConfig.updateLocalDB();
 
-            AppGlobals.MetaTables.Table(16).editRecord(1, true);
+            AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaProfile).editRecord(1, true);
 
             string RegFlag = "";
             StaticUtils.checkReg(ref AppGlobals.RegisteredTo, ref AppGlobals.RegToEmail, ref RegFlag);

@@ -29,8 +29,8 @@ namespace SOHOMoney
             if (metaTable.EditState == StaticUtils.eEditStates.esNew)
             {
                 // Get the sales tax rate from Profile Company:
-                AppGlobals.MetaTables.Table(16).CurrentID = 1;
-                metaTable.Fields("comp_serv_taxrate").AsDouble = AppGlobals.MetaTables.Table(16).Fields("profile_salestaxrate").AsDouble;
+                AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaProfile).CurrentID = 1;
+                metaTable.Fields("comp_serv_taxrate").AsDouble = AppGlobals.MetaTables.Table((int)MetaTablesClass.eMetaTables.kMetaProfile).Fields("profile_salestaxrate").AsDouble;
                 // The control is filled by populateControls above, so it must be set again here,
                 // or the close handler would read the old value back into the field.
                 this.comp_serv_taxrate.AsDouble = metaTable.Fields("comp_serv_taxrate").AsDouble;
@@ -40,13 +40,13 @@ namespace SOHOMoney
             metaTable.doUpdate();
 
             // Link to the child editor:
-            this.cedTrans.Setup(30, "stock_id", metaTable.CurrentID, fDQRA);
+            this.cedTrans.Setup(operationActionFunction.viewStockAdjustment, "stock_id", metaTable.CurrentID, fDQRA);
 
             // Place the table in editing mode:
             metaTable.editRecord(metaTable.CurrentID, true);
 
             // Link to the child editor:
-            this.cedDocs.Setup(25, "parent_id", metaTable.CurrentID, fDocs);
+            this.cedDocs.Setup((int)MetaTablesClass.eMetaTables.kMetaDoc, "parent_id", metaTable.CurrentID, fDocs);
 
         }
 

@@ -74,7 +74,7 @@ namespace SOHOMoney
         /// </summary>
         private bool addStockMovement(int itemId, Form form, int type, string descr)
         {
-            MetaTable mt = AppGlobals.MetaTables.Table(30);
+            MetaTable mt = AppGlobals.MetaTables.Table(operationActionFunction.viewStockAdjustment);
             mt.ParentID = itemId;
             int id = mt.appendRecord();
             mt.Fields("comp_serv_id").AsInteger = itemId;
