@@ -986,7 +986,7 @@ namespace SOHOMoney
             // The splash screen is modal, so login waits until the user dismisses it.
             showSplash();
             StaticUtils.sendUsage();
-            // Any login result other than proceed ends the application.
+            // Any login result other than lrSuccess ends the application.
             isRegistered = FormLogin.doLogin(this) == FormLogin.eLoginResult.lrSuccess;
             if (!isRegistered)
             {

@@ -59,7 +59,7 @@ namespace SOHOMoney
         {
             metaTable.retrieveControls(tabControl1);
             metaTable.doUpdate();
-            // Reset to Nothing after saving so the shared table is not left in edit state for the
+            // Reset to esNone after saving so the shared table is not left in edit state for the
             // next form.
             metaTable.EditState = StaticUtils.eEditStates.esNone;
             fDocs.Dispose();
