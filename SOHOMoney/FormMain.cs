@@ -959,7 +959,7 @@ namespace SOHOMoney
             if (!isRegistered)
             {
                 MessageBox.Show("SoHoMoney database could not be found. Application will now exit.  The download of the latest version will start now. Please uninstall and reinstall SoHoMoney once the download is complete.", "Data file not found", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                UsageSender uSender = new UsageSender("Could not find database");
+                new UsageSender("Could not find database");
                 Process.Start("http://www.product.example/sohomoney.zip");
                 regFlag = true;
                 Close();
@@ -969,7 +969,7 @@ namespace SOHOMoney
             if (!isRegistered)
             {
                 MessageBox.Show("SoHoMoney local database could not be opened. Application will now exit.  The download of the latest version will start now. Please uninstall and reinstall SoHoMoney once the download is complete.", "Data file could not be opened", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                UsageSender uSender = new UsageSender("Could not open local database");
+                new UsageSender("Could not open local database");
                 Process.Start("http://www.product.example/sohomoney.zip");
                 regFlag = true;
                 Close();

@@ -81,18 +81,13 @@ namespace SOHOMoney
             // Set up a form for entry to describe the transaction (a class
             // method will return a flag indicating whether the action
             // was completed - e.g. cancelled).
-            TransactionObject tO;
-            bool doIt;
-
-            FormLogin.eLoginResult flag = FormLogin.doLogin(this);
-            if (flag != FormLogin.eLoginResult.lrSuccess)
+            if (FormLogin.doLogin(this) != FormLogin.eLoginResult.lrSuccess)
                 MessageBox.Show("Access denied", "Denied", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             else
             {
-                doIt = MessageBox.Show("You should use purchase orders and Goods Received Notes for ordinary stock receipts. Proceed?", "Proceed", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-                if (doIt)
+                if (MessageBox.Show("You should use purchase orders and Goods Received Notes for ordinary stock receipts. Proceed?", "Proceed", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    tO = new TransactionObject();
+                    TransactionObject tO = new TransactionObject();
                     tO.addStockTakeon(metaTable.CurrentID, this);
                     this.cedTrans.doRefresh();
                 }

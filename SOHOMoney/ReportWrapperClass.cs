@@ -65,26 +65,20 @@ namespace SOHOMoney
 // Print a report file to the default printer
         public static void printReportByFile(string fileName, string doModal, int id, string filterExpression)
         {
-            clsWrapperClass wc = new clsWrapperClass();
-            wc.printReportByFile(fileName, doModal, id, filterExpression);
-            wc = null;
+            new clsWrapperClass().printReportByFile(fileName, doModal, id, filterExpression);
         }
 
 // Print a report via lookup to the default printer
         public static void printReportByLookup(int rptNum, string keyVal)
         {
-            clsWrapperClass wc = new clsWrapperClass();
-            wc.printReportByLookup(rptNum, keyVal);
-            wc = null;
+            new clsWrapperClass().printReportByLookup(rptNum, keyVal);
         }
 
 
 // Preview a report via lookup
         public static void previewReport(int rptNum, string fldName, int fldVal, string sCaption, bool doModal)
         {
-            clsWrapperClass wc = new clsWrapperClass();
-            wc.previewReport(rptNum, fldName, fldVal, sCaption,doModal);
-            wc = null;
+            new clsWrapperClass().previewReport(rptNum, fldName, fldVal, sCaption,doModal);
         }
 
         /// <summary>
@@ -93,9 +87,7 @@ namespace SOHOMoney
         /// </summary>
         public static void printReportDefault(int rptNum, int tableNo,int keyField)
         {
-            clsWrapperClass wc = new clsWrapperClass();
-            wc.printReportDefault(rptNum, tableNo, keyField);
-            wc = null;
+            new clsWrapperClass().printReportDefault(rptNum, tableNo, keyField);
         }
 
 

@@ -11,47 +11,39 @@ namespace SOHOMoney
 	{
 		public static void CreateFolders()
 		{
-			string s1 = StaticUtils.getTempFile("");
+			string folder = StaticUtils.getTempFile("");
 			try 
 			{
-				Directory.CreateDirectory(s1);
-				string s2 = s1 + "db";
-				Directory.CreateDirectory(s2);
-				s2 = s1 + "backups";
-				Directory.CreateDirectory(s2);
-				s2 = s1 + "doc";
-				Directory.CreateDirectory(s2);
-				s2 = s1 + "help";
-				Directory.CreateDirectory(s2);
+				Directory.CreateDirectory(folder);
+				Directory.CreateDirectory(folder + "db");
+				Directory.CreateDirectory(folder + "backups");
+				Directory.CreateDirectory(folder + "doc");
+				Directory.CreateDirectory(folder + "help");
 			} 
 			catch (System.Exception e)
 			{
-				StaticUtils.handleError("VersionChecker.CreateFolders", e, s1);
+				StaticUtils.handleError("VersionChecker.CreateFolders", e, folder);
 			}
 		}
 		
 		public static bool DownloadFiles(Form form)
 		{
-			string s = StaticUtils.getTempFile("db\\shmlocal.dat");
-			bool flag = File.Exists(s);
-			if (! flag)
+			string file = StaticUtils.getTempFile("db\\shmlocal.dat");
+			if (!File.Exists(file))
 			{
 				MessageBox.Show("SoHoMoney needs to download a component from the Internet to complete its installation. Please connect to the Internet now...", "Installer message" , MessageBoxButtons.OK , MessageBoxIcon.Asterisk);
 				form.Cursor = Cursors.WaitCursor;
-				flag = StaticUtils.downloadFile("http://files.example/shmlocal.dat" , s);
-				if (! flag)
+				if (!StaticUtils.downloadFile("http://files.example/shmlocal.dat" , file))
 				{
 					form.Cursor = Cursors.Default;
 					return false;
 				}
 			}
 
-			s = StaticUtils.getTempFile("db\\sohomoney.dat");
-			flag = File.Exists(s);
-			if (! flag)
+			file = StaticUtils.getTempFile("db\\sohomoney.dat");
+			if (!File.Exists(file))
 			{
-				flag = StaticUtils.downloadFile("http://files.example/sohomoney.dat" , s);
-				if (! flag)
+				if (!StaticUtils.downloadFile("http://files.example/sohomoney.dat" , file))
 				{
 					form.Cursor = Cursors.Default;
 					return false;

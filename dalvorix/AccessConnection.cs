@@ -395,7 +395,7 @@ namespace dalvorix
                source.Append(callfunc);
                source.Append(" ");
                source.Append(metaid);
-               UsageSender sender = new UsageSender(source.ToString());
+               new UsageSender(source.ToString());
                return false;
             }
             // The prepared command runs in a transaction and is rolled back on any failure.

@@ -490,7 +490,7 @@ namespace dalvorix
 
 		private static void sendError()
 			{
-			UsageSender s=new UsageSender(errorString);
+			new UsageSender(errorString);
 			}
 
 		public static string getIDSQL(string table, int id)
@@ -659,7 +659,7 @@ namespace dalvorix
 
 		private static void usageThreadMethod()
 			{
-			UsageSender u=new UsageSender();
+			new UsageSender();
 			}
 
 		public static void sendUsage() // async version
@@ -674,7 +674,7 @@ namespace dalvorix
 
 		private static void closingThreadMethod()
 			{
-			UsageSender u=new UsageSender(true);
+			new UsageSender(true);
 			}
 
 		public static void sendClosing() // async version

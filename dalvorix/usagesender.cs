@@ -69,9 +69,8 @@ namespace dalvorix
                 HttpWebResponse response = (HttpWebResponse)wreq.GetResponse();
                 response.Close();
             }
-            catch (Exception se)
+            catch (Exception)
             {
-                string st = se.StackTrace;
             }
 
         }
