@@ -31,7 +31,7 @@ namespace SOHOMoney
         /// </summary>
         public static Boolean showAmount(String caption, Form parent, MetaTable mt)
         {
-            using (FormAmount f = new SOHOMoney.FormAmount())
+            using (FormAmount f = new FormAmount())
                 return f.doShow(caption, parent, mt);
         }
         /// <summary>

@@ -227,7 +227,7 @@ namespace dalvorix
         /// <summary>
         /// A missing row or column gives an empty string instead of throwing.
         /// </summary>
-        public string readStr(DataTable tbl, int @row, string field)
+        public string readStr(DataTable tbl, int row, string field)
         {
             try
             {

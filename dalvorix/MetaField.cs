@@ -252,12 +252,12 @@ namespace dalvorix
                     // 1.005 is stored as text with two decimals, so precision beyond that is lost
                     // on later reads.
                     if (value < MinValue)
-                        theValue = Convert.ToString(string.Format(DoubleFormatString, MinValue));
+                        theValue = string.Format(DoubleFormatString, MinValue);
                     else
                         if (value > MaxValue)
-                            theValue = Convert.ToString(string.Format(DoubleFormatString, MaxValue));
+                            theValue = string.Format(DoubleFormatString, MaxValue);
                         else
-                            theValue = Convert.ToString(string.Format(DoubleFormatString, value));
+                            theValue = string.Format(DoubleFormatString, value);
                 }
                 catch (Exception)
                 {

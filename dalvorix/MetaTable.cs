@@ -952,7 +952,7 @@ namespace dalvorix
         public String getCaptionUpper()
         {
 
-            String s = Convert.ToString(this.Caption);
+            String s = this.Caption;
             // capitalize the first letter
             s = s.Substring(0, 1).ToUpper() + s.Substring(1, s.Length - 1);
             return s;
