@@ -155,10 +155,6 @@ namespace SOHOMoney
             {
                 metaTable.Fields("tran_group_paymeth").AsInteger = 6;
             }
-            if (this.rbOther.Checked)
-            {
-                metaTable.Fields("tran_group_paymeth").AsInteger = 6;
-            }
         }
 
         private void ckTax_ChangeUICues(object sender, UICuesEventArgs e)
